@@ -1,0 +1,9 @@
+using System;
+
+namespace Renvizo.Project
+{
+	public class DataMember : Attribute
+	{
+		public DataMember( ) { }
+	}
+}

@@ -1,7 +1,9 @@
 using System;
+using System.ComponentModel;
 
 namespace Renvizo.Project
 {
+    [TypeConverter( typeof( ProductInstancesConverter ) )]
     public class ProductInstanceCollection : System.Collections.ObjectModel.KeyedCollection<Guid, ProductInstance>
     {
         protected override Guid GetKeyForItem( ProductInstance item )

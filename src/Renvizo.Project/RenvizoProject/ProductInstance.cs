@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Collections;
-using System.Runtime.Serialization;
 using System.ComponentModel.Design;
 using System.ComponentModel;
 using System.Globalization;

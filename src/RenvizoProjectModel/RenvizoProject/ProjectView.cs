@@ -103,7 +103,7 @@ namespace Renvizo.Project
             }
             itemCounter++;
 
-            if( Products[product.Guid]==null )
+            if( !Products.Contains( product.Guid ) )
             {
                 Products.Add( product );
             }

@@ -1,0 +1,9 @@
+using System;
+using System.Collections.Generic;
+
+namespace Renvizo.Project
+{
+    public class AttributeCollection : Dictionary<string, string>
+    {
+    }
+}

@@ -53,8 +53,8 @@ namespace Renvizo.Project
 
         public override bool Match( object obj )
         {
-            bool result = this == No;
-            bool obj2 = obj == No;
+            bool result = !promote;
+            bool obj2 = obj is PromotePropertyAttribute other && !other.promote;
             return result == obj2;
         }
 

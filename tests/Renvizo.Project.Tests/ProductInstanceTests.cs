@@ -81,6 +81,11 @@ public class ProductInstanceTests
         Assert.Equal( 9, properties["In Level"].GetValue( instance ) );
         Assert.Null( properties["In Muted"] );
         Assert.Null( properties["Muted"] );
+
+        PropertyDescriptorCollection marked =
+            TypeDescriptor.GetProperties( mixer, new Attribute[] { new PromotePropertyAttribute() } );
+        Assert.NotNull( marked["Gain"] );
+        Assert.Null( marked["Muted"] );
     }
 
     [Fact]

@@ -52,8 +52,8 @@ namespace Renvizo.Project
 
         public override bool Equals( object obj )
         {
-            PortDataTypeAttribute dataType = obj as PortDataTypeAttribute;
-            return dataType != null && this.DataType == dataType.DataType;
+            PortDataTypeAttribute other = obj as PortDataTypeAttribute;
+            return other != null && this.DataType == other.DataType;
         }
 
         public override int GetHashCode()

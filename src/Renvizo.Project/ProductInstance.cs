@@ -221,10 +221,10 @@ namespace Renvizo.Project
             PropertyDescriptorCollection properties =
                 TypeDescriptor.GetProperties( this, true );
 
-            PropertyDescriptor[] properties2 = new PropertyDescriptor[properties.Count];
-            properties.CopyTo( properties2, 0 );
+            PropertyDescriptor[] propertiesCopy = new PropertyDescriptor[properties.Count];
+            properties.CopyTo( propertiesCopy, 0 );
             PropertyDescriptorCollection newProperties =
-                new PropertyDescriptorCollection( properties2 );
+                new PropertyDescriptorCollection( propertiesCopy );
 
 
             // fire the PreprocessProperties event, to allow listeners to update

@@ -122,11 +122,11 @@ namespace Renvizo.Project
                     ProductInstance pi = FindProductInstance( strings[0] );
                     if( pi != null )
                     {
-                        foreach( PortInstance inst2 in pi.PortInstances )
+                        foreach( PortInstance portInstance in pi.PortInstances )
                         {
-                            if( string.Equals( inst2.Name, strings[1] ) )
+                            if( string.Equals( portInstance.Name, strings[1] ) )
                             {
-                                return inst2;
+                                return portInstance;
                             }
                         }
                     }

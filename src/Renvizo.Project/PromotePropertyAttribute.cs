@@ -53,9 +53,9 @@ namespace Renvizo.Project
 
         public override bool Match( object obj )
         {
-            bool result = !promote;
-            bool obj2 = obj is PromotePropertyAttribute other && !other.promote;
-            return result == obj2;
+            bool thisIsNo = !promote;
+            bool objIsNo = obj is PromotePropertyAttribute other && !other.promote;
+            return thisIsNo == objIsNo;
         }
 
         static PromotePropertyAttribute yes = new PromotePropertyAttribute( true );

@@ -33,7 +33,6 @@ namespace Renvizo.Project
             }
             if( destinationType == typeof( InstanceDescriptor ) && value is ProductInstanceCollection )
             {
-                ProductInstanceCollection current = value as ProductInstanceCollection;
                 ConstructorInfo member = value.GetType().GetConstructor( new Type[] { } );
                 if( member != null )
                 {

@@ -30,7 +30,7 @@ namespace Renvizo.Project
         {
             get
             {
-                return TypeDescriptor.GetConverter( portInstance ); ;
+                return TypeDescriptor.GetConverter( portInstance );
             }
         }
 
